@@ -1,0 +1,7 @@
+namespace TalroDor
+{
+ /// <summary>
+ /// Tabs of a settings window.
+ /// </summary>
+ public enum VSTab{ Welcome,AdsSettings}
+}
