@@ -81,6 +81,7 @@ public class UIButtonExtraDiamonds : MonoBehaviour
     {
         if (!GameManager.Instance.playerProfile.playerData.playerAlreadyLiked)
         {
+            GameManager.Instance.playerProfile.playerData.playerAlreadyLiked = true;
             DiamondManager.Instance.GainDiamond(m_diamondAmount);
         }
     }

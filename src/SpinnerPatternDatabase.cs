@@ -1,0 +1,6 @@
+/// <summary>
+/// The spinner patterns.
+/// </summary>
+public class SpinnerPatternDatabase : PatternDatabase<SpinnerPatternDatabase>
+{
+}
