@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using Stubs;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One start of the game, as the example does it: its own save folder, the proxy at the web
+/// stand-in (or at a closed local port when offline), the scene built, commands typed.
+/// </summary>
+public sealed class Session : IDisposable
+{
+    private static readonly WebPage s_web = new WebPage();
+
+    public readonly string folder;
+    public readonly string startOutput;
+
+    public Session(bool online = true, string folder = null)
+    {
+        this.folder = folder ?? Directory.CreateTempSubdirectory().FullName;
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", this.folder);
+        HttpClient.DefaultProxy = new WebProxy(online ? s_web.address : ClosedPort());
+        startOutput = Capture(Host.Start);
+    }
+
+    public static PlayerData Data => GameManager.Instance.playerProfile.playerData;
+
+    public PlayerData Saved
+    {
+        get
+        {
+            PlayerData saved = new PlayerData();
+            JsonUtility.FromJsonOverwrite(File.ReadAllText(Path.Combine(folder, "playerData.json")), saved);
+            return saved;
+        }
+    }
+
+    /// <summary>Types the commands; returns what was printed meanwhile.</summary>
+    public string Do(params string[] commands) => Capture(() =>
+    {
+        foreach (string command in commands)
+            Host.Run(command);
+    });
+
+    /// <summary>Stops this start and starts the game again on the same save folder.</summary>
+    public Session Restart(bool online = true)
+    {
+        Dispose();
+        return new Session(online, folder);
+    }
+
+    private static string Capture(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try { action(); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
+    private static Uri ClosedPort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return new Uri("http://127.0.0.1:" + port);
+    }
+
+    public void Dispose() => EngineHost.UnloadAll();
+}
