@@ -144,10 +144,11 @@ public static class Host
                 parts.Add(button.interactable ? "button" : "button (not interactable)");
             if (go.GetComponent<Animator>() is Animator animator)
                 parts.Add("IsBoss " + animator.GetBool("IsBoss"));
-            if (go.transform.localScale.x != 1f || go.transform.localScale.y != 1f || go.transform.rotation.eulerAngles.z != 0f)
-                parts.Add($"scale {go.transform.localScale} rotation {go.transform.rotation.eulerAngles}");
-            if (parts.Count == 0 && go.GetComponent<MonoBehaviour>() != null && go.transform.IsChildOfDemo())
-                parts.Add("at " + go.transform.position);
+            Vector3 position = go.transform.position, scale = go.transform.localScale, rotation = go.transform.rotation.eulerAngles;
+            if (position.x != 0f || position.y != 0f || position.z != 0f || (parts.Count == 0 && go.GetComponent<MonoBehaviour>() != null && go.transform.IsChildOfDemo()))
+                parts.Add("at " + position);
+            if (scale.x != 1f || scale.y != 1f || scale.z != 1f || rotation.x != 0f || rotation.y != 0f || rotation.z != 0f)
+                parts.Add($"scale {scale} rotation {rotation}");
             if (parts.Count > 0)
                 Console.WriteLine(go.name + ": " + string.Join("; ", parts));
         }
