@@ -20,9 +20,12 @@ public sealed class Session : IDisposable
     public readonly string folder;
     public readonly string startOutput;
 
-    public Session(bool online = true, string folder = null)
+    /// <summary>profile: the saved profile's JSON to start from.</summary>
+    public Session(bool online = true, string folder = null, string profile = null)
     {
         this.folder = folder ?? Directory.CreateTempSubdirectory().FullName;
+        if (profile != null)
+            File.WriteAllText(Path.Combine(this.folder, "playerData.json"), profile);
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", this.folder);
         HttpClient.DefaultProxy = new WebProxy(online ? s_web.address : ClosedPort());
         startOutput = Capture(Host.Start);
@@ -39,6 +42,12 @@ public sealed class Session : IDisposable
             return saved;
         }
     }
+
+    /// <summary>The line that show printed for the object.</summary>
+    public string Shown(string name) => Array.Find(Do("show").Split('\n'), line => line.StartsWith(name + ": ")) ?? "";
+
+    /// <summary>Waits for the splash, then starts playing.</summary>
+    public string Play() => Do("wait 3", "tap PlayButton", "wait 1");
 
     /// <summary>Types the commands; returns what was printed meanwhile.</summary>
     public string Do(params string[] commands) => Capture(() =>
