@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -45,6 +46,9 @@ public sealed class Session : IDisposable
 
     /// <summary>The line that show printed for the object.</summary>
     public string Shown(string name) => Array.Find(Do("show").Split('\n'), line => line.StartsWith(name + ": ")) ?? "";
+
+    public static string[] ActiveChildren(Component parent) =>
+        Enumerable.Range(0, parent.transform.childCount).Select(parent.transform.GetChild).Where(child => child.gameObject.activeSelf).Select(child => child.name).ToArray();
 
     /// <summary>Waits for the splash, then starts playing.</summary>
     public string Play() => Do("wait 3", "tap PlayButton", "wait 1");
