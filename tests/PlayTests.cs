@@ -34,7 +34,7 @@ public class PlayTests
         Assert.Equal(GameStateEnums.Playing, GameManager.Instance.currentGameState);
         Assert.Equal(1, StageSystemManager.Instance.currentStage);
         Assert.Equal(3, SlipperTriesManager.Instance.currentTries);
-        Assert.StartsWith("panels: HUD, PlayMenu", game.Do("show"));
+        Assert.StartsWith("panels: HUD, PlayMenu", game.Shown("panels"));
     }
 
     [Fact]

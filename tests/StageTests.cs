@@ -103,7 +103,7 @@ public class StageTests
 
         output = game.Do("tap BossClaimButton");
         Assert.Contains("event: SlipperCanThrowNotifyEvent True", output);
-        Assert.DoesNotContain("WatchAdAfterBoss", game.Do("show").Split('\n')[0]);
+        Assert.DoesNotContain("WatchAdAfterBoss", game.Shown("panels"));
         Assert.Equal(100, Regex.Matches(game.Do("wait 1"), "error: HIT").Count);
     }
 
