@@ -47,6 +47,15 @@ public sealed class Session : IDisposable
     /// <summary>The line that show printed for the object.</summary>
     public string Shown(string name) => Array.Find(Do("show").Split('\n'), line => line.StartsWith(name + ": ")) ?? "";
 
+    /// <summary>An object of the scene by name, active or not.</summary>
+    public static Transform Find(string name, Transform from = null)
+    {
+        from ??= GameManager.Instance.transform.parent;
+        if (from.name == name)
+            return from;
+        return Enumerable.Range(0, from.childCount).Select(i => Find(name, from.GetChild(i))).FirstOrDefault(found => found != null);
+    }
+
     public static string[] ActiveChildren(Component parent) =>
         Enumerable.Range(0, parent.transform.childCount).Select(parent.transform.GetChild).Where(child => child.gameObject.activeSelf).Select(child => child.name).ToArray();
 
