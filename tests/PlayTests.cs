@@ -107,10 +107,12 @@ public class PlayTests
             rising += game.Do("event CanHitBoundEvent");
         Assert.Equal("Rise1 Rise1 Rise2 Rise2 Rise3 Rise3 Rise1", Regex.Replace(rising, @"sound: (\w+) 1\n", "$1 ").Trim());
 
+        game.Do("event CanHitBoundEvent", "event CanHitBoundEvent", "event CanHitBoundEvent");
         Assert.Contains("sound: StageEnd 1", game.Do("event StageCompleteRequestEvent"));
-        Assert.Contains("sound: Rise1 1", game.Do("event CanHitBoundEvent", "event CanHitBoundEvent", "event CanHitBoundEvent", "tap PlayAgainButton"));
+        Assert.Equal("sound: Rise1 1\n", game.Do("event CanHitBoundEvent"));
+        game.Do("event CanHitBoundEvent", "event CanHitBoundEvent");
         game.Do("event SlipperTriedNotifyEvent", "event SlipperTriedNotifyEvent", "event SlipperTriedNotifyEvent", "wait 0.5");
-        Assert.Contains("sound: Rise1 1", game.Do("event CanHitBoundEvent"));
+        Assert.Equal("sound: Rise1 1\n", game.Do("event CanHitBoundEvent"));
     }
 
     [Fact]

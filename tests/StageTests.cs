@@ -52,6 +52,7 @@ public class StageTests
         Assert.Equal(40 + 100, Session.Data.diamonds);
         Assert.Equal(6, StageSystemManager.Instance.currentStage);
         Assert.Contains("event: AnimationAfterBossFightEvent", output);
+        Assert.DoesNotContain("StageEnd", output);
         Assert.EndsWith("IsBoss False", game.Shown("StageIndicators"));
         Assert.Contains("Indicator5: image Indicator fill 0 ", game.Do("show"));
 
