@@ -92,7 +92,10 @@ namespace DG.Tweening
                     continue;
                 killed++;
                 if (complete)
+                {
                     tween.Finish();
+                    continue;
+                }
                 tween.m_killed = true;
                 s_tweens.Remove(tween);
             }

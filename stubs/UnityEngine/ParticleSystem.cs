@@ -55,7 +55,6 @@ namespace UnityEngine
 
         private void Update()
         {
-            m_particles.RemoveAll(particle => particle.remainingLifetime <= 0f);
             for (int i = 0; i < m_particles.Count; i++)
                 m_particles[i] = new Particle { position = m_particles[i].position, remainingLifetime = m_particles[i].remainingLifetime - Time.deltaTime };
             m_particles.RemoveAll(particle => particle.remainingLifetime <= 0f);
