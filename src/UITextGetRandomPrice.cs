@@ -67,6 +67,8 @@ public class UITextGetRandomPrice : MonoBehaviour
     void OnDisable()
     {
         this.RemoveEventListenerGlobal<ShopActionNotifyEvent>(OnShopActionNotifyEvent);
+        // Disabling stops a running count, so the flag is cleared here for Update to write again.
+        m_lerping = false;
     }
 
     void OnShopActionNotifyEvent(ShopActionNotifyEvent e)

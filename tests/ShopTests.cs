@@ -26,6 +26,12 @@ public class ShopTests
         game.Do("wait 0.5");
         Assert.StartsWith("MoneyText: \"700\"", game.Shown("MoneyText"));
         Assert.StartsWith("PriceText: \"1000<sprite=0>\"", game.Shown("PriceText"));
+
+        game.Do("tap ShopPrevPage", "tap ShopBuyButton", "wait 0.2");
+        Session.Find("Shop").gameObject.SetActive(false);
+        Session.Find("Shop").gameObject.SetActive(true);
+        game.Do("wait 0.1");
+        Assert.StartsWith("PriceText: \"200<sprite=0>\"", game.Shown("PriceText"));
     }
 
     [Fact]
