@@ -15,7 +15,6 @@ public class UIButtonShopRandomize : MonoBehaviour
 
     public SlipperRarity currentRarity { get { return m_currentRarity; } }
 
-    [SerializeField]
     private List<int> m_activeSlipperIDs
     {
         get

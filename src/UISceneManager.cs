@@ -63,7 +63,8 @@ public class UISceneManager : MonoBehaviour
 
 	[SerializeField] private GameObject m_diamondGainedNotifyUIGO;
 
-	[SerializeField]
+	private Coroutine m_fillUpStageIndicatorRoutine;
+
 	private Image diamondFrontImage
 	{
 		get { return m_diamondGainedNotifyUIGO.GetComponentInChildren<Image>(); }
@@ -145,7 +146,7 @@ public class UISceneManager : MonoBehaviour
 		}
 
 		// The new sound setting is saved only after the slide ends, so a toggle interrupted by
-		// StopAllCoroutines is never saved.
+		// deactivating this object is never saved.
 		this.RaiseEventGlobal(new PlayerProfileDataEvent(PlayerProfileDataEnums.Save));
 	}
 
@@ -296,15 +297,15 @@ public class UISceneManager : MonoBehaviour
 		if (StageSystemManager.Instance.isBossStage)
 			m_currentStageIndicatorHandler.OnBossStageAnimation();
 
-		StartCoroutine(FillUpStageIndicatorRoutine(countDelay));
+		m_fillUpStageIndicatorRoutine = StartCoroutine(FillUpStageIndicatorRoutine(countDelay));
 		yield return null;
 	}
 
 	public void ChangeCurrentStageIndicatorState()
 	{
-		// Stops every coroutine on this component, including a running sound-toggle slide or state
-		// switch.
-		StopAllCoroutines();
+		// Stops only a fill still running, so a sound-toggle slide, state switch or transition goes on.
+		if (m_fillUpStageIndicatorRoutine != null)
+			StopCoroutine(m_fillUpStageIndicatorRoutine);
 		StartCoroutine(ChangeCurrentStageIndicatorRoutine(.5f));
 	}
 

@@ -59,6 +59,9 @@ public class PlayTests
         Assert.Contains("GameOverBestScore: \"BEST SCORE 1\"", shown);
         Assert.Contains("GameOverLevel: \"LEVEL 1\"", shown);
         Assert.Contains("Tutorial: \"SWIPE TO THROW\"", game.Do("tap PlayAgainButton", "wait 1", "show"));
+
+        game.Do("event SlipperTriedNotifyEvent", "event SlipperTriedNotifyEvent", "event SlipperTriedNotifyEvent", "wait 0.1", "event StageCompleteRequestEvent", "wait 1");
+        Assert.StartsWith("panels: HUD, GameOverMenu", game.Shown("panels"));
     }
 
     [Fact]
