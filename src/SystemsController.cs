@@ -35,7 +35,7 @@ public class SystemsController : MonoBehaviour
         {
             PlayGamesPlatform.Instance.ReportScore
             (
-                (long)GameManager.Instance.playerProfile.playerData.playerHighScore,
+                GameManager.Instance.playerProfile.playerData.playerHighScore,
                 "YOUR_LEADERBOARD_ID_MOST_SCORE",
                 (bool success) =>
                 {
