@@ -10,19 +10,19 @@ public class SystemsController : MonoBehaviour
     {
         this.AddEventListenerGlobal<StageCompleteRequestEvent>(OnStageCompleteRequestEvent);
         this.AddEventListenerGlobal<GameStateChangeEvent>(OnGameStateChangeEvent);
-        this.AddEventListenerGlobal<SlipperTriedNotifyEvent>(OnSlipperDisabledNotifyEvent);
+        this.AddEventListenerGlobal<SlipperTriedNotifyEvent>(OnSlipperTriedNotifyEvent);
     }
     private void OnDisable()
     {
         this.RemoveEventListenerGlobal<StageCompleteRequestEvent>(OnStageCompleteRequestEvent);
         this.RemoveEventListenerGlobal<GameStateChangeEvent>(OnGameStateChangeEvent);
-        this.RemoveEventListenerGlobal<SlipperTriedNotifyEvent>(OnSlipperDisabledNotifyEvent);
+        this.RemoveEventListenerGlobal<SlipperTriedNotifyEvent>(OnSlipperTriedNotifyEvent);
     }
     void Start()
     {
         ShopManager.Instance.Initialize();
     }
-    private void OnSlipperDisabledNotifyEvent(SlipperTriedNotifyEvent e)
+    private void OnSlipperTriedNotifyEvent(SlipperTriedNotifyEvent e)
     {
         StartCoroutine(EvaluateTries());
     }
