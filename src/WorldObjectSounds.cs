@@ -34,15 +34,13 @@ public class WorldObjectSounds : MonoBehaviour
     {
         // Random.Range with int arguments excludes the upper bound, so every index is valid. An
         // empty list throws.
-        int temp = Random.Range(0, m_slipperThrowAudioClipList.Count);
-        SoundManager.PlaySound(m_slipperThrowAudioClipList[temp]);
+        SoundManager.PlaySound(m_slipperThrowAudioClipList[Random.Range(0, m_slipperThrowAudioClipList.Count)]);
 
     }
 
     void OnCanHitNotifyEvent(CanHitNotifyEvent e)
     {
-        int temp = Random.Range(0, m_canHitAudioClipList.Count);
-        SoundManager.PlaySound(m_canHitAudioClipList[temp]);
+        SoundManager.PlaySound(m_canHitAudioClipList[Random.Range(0, m_canHitAudioClipList.Count)]);
 
         SoundManager.PlaySound(m_canHitContentsSpill, 0.25f);
     }
@@ -66,8 +64,7 @@ public class WorldObjectSounds : MonoBehaviour
     }
     void OnCanPatternSpawnEvent(CanPatternSpawnEvent e)
     {
-        int temp = Random.Range(0, m_canPatternSpawnAudioClipList.Count);
-        SoundManager.PlaySound(m_canPatternSpawnAudioClipList[temp]);
+        SoundManager.PlaySound(m_canPatternSpawnAudioClipList[Random.Range(0, m_canPatternSpawnAudioClipList.Count)]);
     }
     /// <summary>
     /// The tone steps up every second hit and wraps to the first clip after the last. For example,
