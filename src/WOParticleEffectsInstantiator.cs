@@ -17,10 +17,10 @@ public class WOParticleEffectsInstantiator : MonoBehaviour
     {
         m_diamondFXGO = ObjectPooler.SharedInstance.GetPooledObject(m_diamondFXGOIndex);
         m_diamondFXGO.GetComponent<particleAttractorMove>().target = e.effectTarget;
-        ParticleSystem.MainModule temp = m_diamondFXGO.GetComponent<ParticleSystem>().main;
+        ParticleSystem.MainModule mainModule = m_diamondFXGO.GetComponent<ParticleSystem>().main;
         m_diamondFXGO.GetComponent<DiamondParticleEffectBehaviour>().diamondAmount = e.diamondAmount;
         // The particle cap equals the diamond amount, one particle per diamond.
-        temp.maxParticles = e.diamondAmount;
+        mainModule.maxParticles = e.diamondAmount;
         // Detaches the object from its pooled parent so the world position set next is not
         // relative to it.
         m_diamondFXGO.transform.parent = null;
