@@ -14,10 +14,8 @@ namespace LetterboxCamera
 
 		void FixedUpdate()
 		{
-			Vector3 vec3 = new Vector3(1f, 0f, 0f);
 			// Moves speed units along x per physics step, not per second.
-			vec3 = speed * vec3;
-			gameObject.transform.position += vec3;
+			gameObject.transform.position += new Vector3(speed, 0f, 0f);
 		}
 
     }
