@@ -63,7 +63,7 @@ public class UITextLevel : MonoBehaviour
 
             m_text.DOColor(new Color(1, 0, 0, 0), 0.5f).OnComplete(() =>
             {
-                m_text.DOColor(new Color(1, 1, 1, 1), .5f);
+                m_text.DOColor(Color.white, .5f);
                 m_text.text = "LEVEL " + StageSystemManager.Instance.currentStage.ToString();
             });
         }
@@ -71,7 +71,7 @@ public class UITextLevel : MonoBehaviour
         {
             m_text.DOColor(new Color(1, 1, 1, 0), 0.5f).OnComplete(() =>
             {
-                m_text.DOColor(new Color(1, 1, 1, 1), .5f);
+                m_text.DOColor(Color.white, .5f);
                 m_text.text = "LEVEL " + StageSystemManager.Instance.currentStage.ToString();
             });
         }
