@@ -19,13 +19,13 @@ namespace UnityEngine.UI.Extensions
 			VRInputModule.cursorPosition = transform.position;
 
 			if (Input.GetMouseButtonDown (0) && currentCollider) {
-				VRInputModule.PointerSubmit ((currentCollider).gameObject);
+				VRInputModule.PointerSubmit (currentCollider.gameObject);
 			}
 		}
 
 		void OnTriggerEnter (Collider other)
 		{
-			VRInputModule.PointerEnter ((other).gameObject);
+			VRInputModule.PointerEnter (other.gameObject);
 			currentCollider = other;
 		}
 
