@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class UITextGetRandomPrice : MonoBehaviour
 {
-    #region FIelds
+    #region Fields
 
     [SerializeField]
     private UIButtonShopRandomize m_parentButton;

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public class UITextLevel : MonoBehaviour
 {
-    #region FIelds
+    #region Fields
 
     [SerializeField]
     private TextMeshProUGUI m_text;
