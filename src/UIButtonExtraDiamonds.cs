@@ -2,8 +2,8 @@ using UnityEngine;
 using TMPro;
 
 /// <summary>
-/// Spawns pooled gem effects that fly to a target UI element and credits gems, either a fixed
-/// amount or the reward for the current boss.
+/// Spawns pooled diamond effects that fly to a target UI element and credits diamonds, either a
+/// fixed amount or the reward for the current boss.
 /// </summary>
 public class UIButtonExtraDiamonds : MonoBehaviour
 {
@@ -39,7 +39,7 @@ public class UIButtonExtraDiamonds : MonoBehaviour
             GameObject go = BackgroundPooler.SharedInstance.GetPooledObject(m_diamondFXGOUIIndex);
             go.transform.position = pos;
             go.GetComponent<particleAttractorMove>().target = m_diamondTargetUI.transform.position;
-            // One particle per gem awarded.
+            // One particle per diamond awarded.
             go.GetComponent<particleAttractorMove>().m_PSMM.maxParticles = m_diamondAmount;
             go.SetActive(true);
         }
